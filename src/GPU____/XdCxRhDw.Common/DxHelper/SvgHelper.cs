@@ -1,6 +1,5 @@
 using DevExpress.Utils;
 using DevExpress.Utils.Svg;
-using DevExpress.XtraEditors.Repository;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

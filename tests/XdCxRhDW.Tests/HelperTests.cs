@@ -1,0 +1,70 @@
+using DxHelper;
+using System.IO;
+using Xunit;
+
+namespace XdCxRhDW.Tests
+{
+    public class HelperTests
+    {
+        [Fact]
+        public void IconRendersAtTheAskedSizeInTheAskedColour()
+        {
+            var image = SvgHelper.SvgToImage(SvgHelper.CreateAdd("#FF0000"), 48, 40);
+            Assert.Equal(48, image.Width);
+            Assert.Equal(40, image.Height);
+            Assert.Equal("#FF0000", Ui.Html(image, 24, 20));
+            Assert.Equal(0, ((System.Drawing.Bitmap)image).GetPixel(2, 2).A);
+        }
+
+        [Fact]
+        public void CloseIconWithoutColourTakesItsDefault()
+        {
+            Assert.Equal("#D11C1C", Ui.Html(SvgHelper.SvgToImage(SvgHelper.CreateClose(""), 32, 32), 16, 16));
+        }
+
+        [Fact]
+        public void CycleIsColouredByItsKey()
+        {
+            Assert.Equal("#FF0000", Ui.Html(SvgHelper.SvgToImage(SvgHelper.CreateCycle("Red"), 32, 32), 16, 16));
+
+            var sat = SvgHelper.CreateCycle("sat-1");
+            Assert.Same(sat, SvgHelper.CreateCycle("sat-1"));
+            Assert.Equal(ColorHelper.GetHtmlColor("sat-1"), Ui.Html(SvgHelper.SvgToImage(sat, 32, 32), 16, 16));
+            Assert.NotEqual(Ui.Html(SvgHelper.SvgToImage(sat, 32, 32), 16, 16), Ui.Html(SvgHelper.SvgToImage(SvgHelper.CreateCycle("sat-2"), 32, 32), 16, 16));
+
+            Assert.Same(SvgHelper.CreateCycle(""), SvgHelper.CreateCycle(null));
+            Assert.Equal(ColorHelper.GetHtmlColor(""), Ui.Html(SvgHelper.SvgToImage(SvgHelper.CreateCycle(null), 32, 32), 16, 16));
+        }
+
+        [Fact]
+        public void SvgFileIsLoadedAndRendered()
+        {
+            var path = Path.GetTempFileName();
+            File.WriteAllText(path, "<svg xmlns='http://www.w3.org/2000/svg' viewBox='0 0 10 10'><rect width='10' height='5' fill='#00FF00'/></svg>");
+            var image = SvgHelper.SvgToImage(SvgHelper.LoadFromFile(path), 20, 20);
+            Assert.Equal("#00FF00", Ui.Html(image, 10, 4));
+            Assert.Equal(0, ((System.Drawing.Bitmap)image).GetPixel(10, 15).A);
+        }
+
+        [Fact]
+        public void HtmlColourIsHashAndSixHexDigits()
+        {
+            Assert.True(SvgHelper.IsHtmlColor("#1177d7"));
+            Assert.False(SvgHelper.IsHtmlColor("1177D7"));
+            Assert.False(SvgHelper.IsHtmlColor("#1177D"));
+            Assert.False(SvgHelper.IsHtmlColor("#1177DG"));
+        }
+
+        [Fact]
+        public void ConfirmIsTrueOnlyOnYes()
+        {
+            Ui.Run(() =>
+            {
+                Ui.Answer("Yes");
+                Assert.True(MsgBoxHelper.ShowConfirm("确认?"));
+                Ui.Answer("No");
+                Assert.False(MsgBoxHelper.ShowConfirm("确认?"));
+            });
+        }
+    }
+}
