@@ -61,7 +61,9 @@ namespace XdCxRhDW.Tests
                 grid.MainView.PopupMenuShowing += (s, e) => menu = e.Menu;
                 using (Ui.Show(grid))
                     Ui.RightClick(grid, -1);
-                Assert.Contains("升序排列", menu.Items.Where(i => i.Visible).Select(i => i.Caption));
+                var shown = menu.Items.Where(i => i.Visible).Select(i => i.Caption).ToList();
+                Assert.Contains("升序排列", shown);
+                Assert.DoesNotContain("清除排序", shown);
             });
         }
     }

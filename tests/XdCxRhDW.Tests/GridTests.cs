@@ -1,4 +1,5 @@
 using ClosedXML.Excel;
+using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using System;
 using System.Collections.Generic;
@@ -38,10 +39,12 @@ namespace XdCxRhDW.Tests
         {
             Ui.Run(() =>
             {
+                var list = Sigs(2);
+                list[1].Name = null;
                 var form = new Form { Name = "TestForm" };
                 var grid = new GridControl { Name = "grid" };
                 form.Controls.Add(grid);
-                grid.UseDefault(Sigs(2)).HideColumn("Level");
+                grid.UseDefault(list);
                 form.Show();
                 Application.DoEvents();
                 var table = Ui.Table(grid);
@@ -49,7 +52,11 @@ namespace XdCxRhDW.Tests
                 table.CurrentCell = table[2, 1];
                 Ui.KeyUp(grid, Keys.Control | Keys.Shift | Keys.C);
                 Assert.Equal("2024-01-02 03:04:05.678", Clipboard.GetText());
+                table.CurrentCell = table[0, 1];
+                Ui.KeyUp(grid, Keys.Control | Keys.Shift | Keys.C);
+                Assert.Equal("2024-01-02 03:04:05.678", Clipboard.GetText());
 
+                grid.HideColumn("Level");
                 form.Hide();
                 Assert.True(File.Exists("Layout\\TestForm_grid_" + MD5Helper.StrToMD5("NameTimeSigTimeLevel") + ".xml"));
                 form.Dispose();
@@ -59,6 +66,34 @@ namespace XdCxRhDW.Tests
                 grid.UseDefault(Sigs(1));
                 Assert.False(grid.MainView.Columns.Single(c => c.FieldName == "Level").Visible);
                 Assert.True(grid.MainView.Columns.Single(c => c.FieldName == "Name").Visible);
+            });
+        }
+
+        [Fact]
+        public void LayoutIsNamedAfterTheUserControlOrTheLookUpEditThatHoldsTheGrid()
+        {
+            Ui.Run(() =>
+            {
+                var form = new Form { Name = "TestForm" };
+                var panel = new UserControl { Name = "panel" };
+                var grid = new GridControl { Name = "grid" };
+                var lookup = new SearchLookUpEdit { Name = "lookup" };
+                panel.Controls.Add(grid);
+                form.Controls.Add(panel);
+                form.Controls.Add(lookup);
+                grid.UseDefault(Sigs(1));
+                var popup = new GridControl { Name = "popup" };
+                popup.MainView.Tag = lookup;
+                popup.UseDefault(Sigs(1));
+                form.Show();
+                using (Ui.Show(popup, "PopupForm"))
+                {
+                    form.Hide();
+                    var md5 = MD5Helper.StrToMD5("NameTimeSigTimeLevel");
+                    Assert.True(File.Exists("Layout\\panel_grid_" + md5 + ".xml"));
+                    Assert.True(File.Exists("Layout\\TestForm_lookup_" + md5 + ".xml"));
+                }
+                form.Dispose();
             });
         }
 
@@ -91,12 +126,15 @@ namespace XdCxRhDW.Tests
             Ui.Run(() =>
             {
                 var list = Sigs(3);
-                Func<Sig, Sig> edit = s => new Sig { Name = s.Name + "*" };
+                Func<Sig, Sig> edit = s => s.Name == "s1" ? null : new Sig { Name = s.Name + "*" };
                 var grid = new GridControl().UseDefault(list);
                 if (async) grid.UseEditAsync<Sig>(s => Task.FromResult(edit(s)));
                 else grid.UseEdit(edit);
                 using (Ui.Show(grid))
                 {
+                    Ui.RightClick(grid, 0);
+                    Ui.Click(grid, "编辑");
+                    Assert.Equal(new[] { "s1", "s2", "s3" }, list.Select(s => s.Name));
                     Ui.RightClick(grid, 1);
                     Ui.Click(grid, "编辑");
                     Assert.Equal(new[] { "s1", "s2*", "s3" }, list.Select(s => s.Name));
@@ -179,6 +217,9 @@ namespace XdCxRhDW.Tests
                 {
                     Ui.RightClick(grid, 0);
                     var csv = Path.GetFullPath("out.csv");
+                    Ui.Answer("Cancel");
+                    Ui.Click(grid, "导出(CSV)");
+                    Assert.False(File.Exists(csv));
                     Ui.Answer("Save", csv);
                     Ui.Click(grid, "导出(CSV)");
                     Assert.Equal(new[]

@@ -1,5 +1,9 @@
+using DevExpress.Utils.Svg;
 using DxHelper;
+using System.Drawing;
 using System.IO;
+using System.Linq;
+using XdCxRhDw.Framework;
 using Xunit;
 
 namespace XdCxRhDW.Tests
@@ -14,6 +18,17 @@ namespace XdCxRhDW.Tests
             Assert.Equal(40, image.Height);
             Assert.Equal("#FF0000", Ui.Html(image, 24, 20));
             Assert.Equal(0, ((System.Drawing.Bitmap)image).GetPixel(2, 2).A);
+        }
+
+        [Fact]
+        public void EveryIconDraws()
+        {
+            foreach (var create in typeof(SvgHelper).GetMethods().Where(m => m.Name.StartsWith("Create")))
+            {
+                var args = create.GetParameters().Select(p => p.HasDefaultValue ? p.DefaultValue : "Blue").ToArray();
+                var image = (Bitmap)SvgHelper.SvgToImage((SvgImage)create.Invoke(null, args), 32, 32);
+                Assert.True(Enumerable.Range(0, 32 * 32).Any(i => image.GetPixel(i % 32, i / 32).A > 0), create.Name);
+            }
         }
 
         [Fact]
@@ -56,10 +71,20 @@ namespace XdCxRhDW.Tests
         }
 
         [Fact]
-        public void ConfirmIsTrueOnlyOnYes()
+        public void Md5IsOfTheUtf8Bytes()
+        {
+            Assert.Equal("900150983cd24fb0d6963f7d28e17f72", MD5Helper.StrToMD5("abc"));
+            Assert.Equal("eaaf95ff2300b84f90fb44073a8e9c27", MD5Helper.StrToMD5("信号"));
+        }
+
+        [Fact]
+        public void MessageBoxesAreAnsweredByTheirButtons()
         {
             Ui.Run(() =>
             {
+                var answered = Ui.Answer("OK");
+                MsgBoxHelper.ShowError("错误");
+                Assert.True(answered());
                 Ui.Answer("Yes");
                 Assert.True(MsgBoxHelper.ShowConfirm("确认?"));
                 Ui.Answer("No");
