@@ -163,9 +163,10 @@ namespace DevExpress.XtraGrid.Views.Grid
         public RowIndicatorCustomDrawEventArgs(GraphicsCache cache, Rectangle bounds, AppearanceObject appearance, int rowHandle) : base(cache, bounds, appearance)
         {
             RowHandle = rowHandle;
+            Info = new IndicatorObjectInfoArgs { IsRowIndicator = rowHandle >= 0 };
         }
 
-        public IndicatorObjectInfoArgs Info { get; } = new IndicatorObjectInfoArgs { IsRowIndicator = true };
+        public IndicatorObjectInfoArgs Info { get; }
         public int RowHandle { get; }
     }
 
@@ -423,7 +424,8 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         void Table_CellPainting(object sender, DataGridViewCellPaintingEventArgs e)
         {
-            if (e.ColumnIndex != -1 || e.RowIndex < 0 || CustomDrawRowIndicator == null) return;
+            // 行头列, 含左上角 (RowIndex -1)
+            if (e.ColumnIndex != -1 || CustomDrawRowIndicator == null) return;
             var appearance = new AppearanceObject { Font = e.CellStyle.Font, ForeColor = e.CellStyle.ForeColor, BackColor = e.CellStyle.BackColor };
             var args = new RowIndicatorCustomDrawEventArgs(new GraphicsCache(e.Graphics), e.CellBounds, appearance, e.RowIndex);
             CustomDrawRowIndicator(this, args);

@@ -22,15 +22,12 @@ namespace DxHelper
             var known = Color.FromName(colorKey);
             if (known.IsKnownColor)
                 return string.Format("#{0:X2}{1:X2}{2:X2}", known.R, known.G, known.B);
-            lock (colors)
+            if (!colors.TryGetValue(colorKey, out var color))
             {
-                if (!colors.TryGetValue(colorKey, out var color))
-                {
-                    color = palette[colors.Count % palette.Length];
-                    colors.Add(colorKey, color);
-                }
-                return color;
+                color = palette[colors.Count % palette.Length];
+                colors.Add(colorKey, color);
             }
+            return color;
         }
     }
 }
