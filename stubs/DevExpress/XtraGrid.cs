@@ -236,6 +236,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         readonly int defaultIndicatorWidth;
         IList list;
         List<object> rows = new List<object>();
+        List<DataGridViewRow> selectedAtMouseDown = new List<DataGridViewRow>();
         GridColumn sortColumn;
         bool sortDescending;
         int indicatorWidth = -1;
@@ -251,6 +252,8 @@ namespace DevExpress.XtraGrid.Views.Grid
             table.CellBeginEdit += (s, e) => e.Cancel = !OptionsBehavior.Editable || !Columns[e.ColumnIndex].OptionsColumn.AllowEdit;
             table.CellPainting += Table_CellPainting;
             table.Paint += Table_Paint;
+            // Mono 的 DataGridView 在右键按下时已改变选择, 先记下按下前的选择
+            table.MouseDown += (s, e) => selectedAtMouseDown = table.SelectedRows.Cast<DataGridViewRow>().ToList();
             table.MouseUp += Table_MouseUp;
             table.KeyUp += (s, e) => KeyUp?.Invoke(this, e);
             footer.Paint += (s, e) => CustomDrawFooter?.Invoke(this, new RowObjectCustomDrawEventArgs(new GraphicsCache(e.Graphics), footer.ClientRectangle, new AppearanceObject { Font = footer.Font }));
@@ -320,6 +323,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             ApplyOptions();
             table.RowCount = rows.Count;
             table.Invalidate();
+            footer.Invalidate();
             if (count != rows.Count) RowCountChanged?.Invoke(this, EventArgs.Empty);
         }
 
@@ -463,7 +467,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         void FocusRow(int rowHandle, int columnIndex)
         {
             var row = table.Rows[rowHandle];
-            var keep = row.Selected ? table.SelectedRows.Cast<DataGridViewRow>().ToList() : new List<DataGridViewRow>();
+            var keep = selectedAtMouseDown.Contains(row) ? selectedAtMouseDown : new List<DataGridViewRow>();
             var column = columnIndex >= 0 ? table.Columns[columnIndex] : table.Columns.GetFirstColumn(DataGridViewElementStates.Visible);
             if (column != null) table.CurrentCell = table[column.Index, rowHandle];
             table.ClearSelection();

@@ -337,13 +337,19 @@ namespace XdCxRhDW.Tests
             Ui.Run(() =>
             {
                 bool footer = false;
-                var grid = new GridControl().UseDefault(Sigs(0)).UseEmptyText("暂无数据").UseFooter((s, e) => footer = true);
+                var grid = new GridControl().UseDefault(Sigs(0)).UseEmptyText("暂无数据").UseFooter((s, e) => footer = true).UseAdd(() => new Sig());
                 var blank = new GridControl().UseDefault(Sigs(0)).UseEmptyText("");
                 using (Ui.Show(grid))
                 using (Ui.Show(blank))
                 {
                     Assert.True(Ui.DrawsInTheMiddle(grid));
                     Assert.False(Ui.DrawsInTheMiddle(blank));
+                    Assert.True(footer);
+
+                    // 新增一行后底部重画
+                    Ui.RightClick(grid, 0);
+                    footer = false;
+                    Ui.Click(grid, "新增");
                     Assert.True(footer);
                 }
             });

@@ -17,6 +17,7 @@ namespace XdCxRhDW.Tests
     /// <summary>界面测试的操作: 每个测试在自己的 STA 线程和临时工作目录中运行, 像用户一样点击和回答对话框</summary>
     static class Ui
     {
+        static readonly MethodInfo onMouseDown = typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic);
         static readonly MethodInfo onMouseUp = typeof(Control).GetMethod("OnMouseUp", BindingFlags.Instance | BindingFlags.NonPublic);
         static readonly MethodInfo onKeyUp = typeof(Control).GetMethod("OnKeyUp", BindingFlags.Instance | BindingFlags.NonPublic);
 
@@ -64,6 +65,8 @@ namespace XdCxRhDW.Tests
                 var cell = table.GetCellDisplayRectangle(column, row, false);
                 p = new Point(cell.X + cell.Width / 2, cell.Y + cell.Height / 2);
             }
+            // 按下再松开, 像鼠标一样
+            onMouseDown.Invoke(table, new object[] { new MouseEventArgs(MouseButtons.Right, 1, p.X, p.Y, 0) });
             onMouseUp.Invoke(table, new object[] { new MouseEventArgs(MouseButtons.Right, 1, p.X, p.Y, 0) });
             Application.DoEvents();
         }
