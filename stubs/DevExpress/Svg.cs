@@ -47,7 +47,9 @@ namespace DevExpress.Utils.Svg
         public Image Render(Size size, object palette, DefaultBoolean pixelSnapping, DefaultBoolean useCache)
         {
             var svg = global::Svg.SvgDocument.Open<global::Svg.SvgDocument>(new MemoryStream(Document()));
-            // 按 viewBox 缩放到给定大小
+            // 按 viewBox 缩放到给定大小; 没有 viewBox 的按它自己的宽高
+            if (svg.ViewBox.Width <= 0)
+                svg.ViewBox = new global::Svg.SvgViewBox(0, 0, svg.GetDimensions().Width, svg.GetDimensions().Height);
             svg.Width = size.Width;
             svg.Height = size.Height;
             var image = new Bitmap(size.Width, size.Height);

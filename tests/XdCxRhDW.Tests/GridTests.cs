@@ -179,6 +179,27 @@ namespace XdCxRhDW.Tests
             });
         }
 
+        [Fact]
+        public void DeleteAsyncRemovesTheConfirmedRowsThoughTheSelectionMovesMeanwhile()
+        {
+            Ui.Run(() =>
+            {
+                var list = Sigs(3);
+                var done = new TaskCompletionSource<bool>();
+                var grid = new GridControl().UseDefault(list).UseDeleteAsync<Sig>(rows => done.Task);
+                using (Ui.Show(grid))
+                {
+                    Ui.RightClick(grid, 0);
+                    Ui.Answer("Yes");
+                    Ui.Click(grid, "删除");
+                    Ui.RightClick(grid, 2);
+                    done.SetResult(true);
+                    Application.DoEvents();
+                    Assert.Equal(new[] { "s2", "s3" }, list.Select(s => s.Name));
+                }
+            });
+        }
+
         [Theory, InlineData(false), InlineData(true)]
         public void ClearEmptiesTheListAndAsksNothingWhenEmpty(bool async)
         {

@@ -1,8 +1,10 @@
 using DevExpress.Utils.Svg;
 using DxHelper;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using XdCxRhDw.Framework;
 using Xunit;
 
@@ -32,9 +34,14 @@ namespace XdCxRhDW.Tests
         }
 
         [Fact]
-        public void CloseIconWithoutColourTakesItsDefault()
+        public void CloseIconTakesItsDefaultColourAndItsOpacityInAnyCulture()
         {
             Assert.Equal("#D11C1C", Ui.Html(SvgHelper.SvgToImage(SvgHelper.CreateClose(""), 32, 32), 16, 16));
+            Ui.Run(() =>
+            {
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+                Assert.InRange(((Bitmap)SvgHelper.SvgToImage(SvgHelper.CreateClose("#D11C1C", 0.5), 32, 32)).GetPixel(16, 16).A, 100, 160);
+            });
         }
 
         [Fact]
@@ -46,6 +53,10 @@ namespace XdCxRhDW.Tests
             Assert.Same(sat, SvgHelper.CreateCycle("sat-1"));
             Assert.Equal(ColorHelper.GetHtmlColor("sat-1"), Ui.Html(SvgHelper.SvgToImage(sat, 32, 32), 16, 16));
             Assert.NotEqual(Ui.Html(SvgHelper.SvgToImage(sat, 32, 32), 16, 16), Ui.Html(SvgHelper.SvgToImage(SvgHelper.CreateCycle("sat-2"), 32, 32), 16, 16));
+
+            // 同色不同透明度或大小各是一个圆; 奇数宽高时圆在正中
+            Assert.InRange(((Bitmap)SvgHelper.SvgToImage(SvgHelper.CreateCycle("Red", 0.5), 32, 32)).GetPixel(16, 16).A, 100, 160);
+            Assert.Equal("#FF0000", Ui.Html(SvgHelper.SvgToImage(SvgHelper.CreateCycle("Red", 1, 3, 3, 1), 30, 30), 22, 15));
 
             Assert.Same(SvgHelper.CreateCycle(""), SvgHelper.CreateCycle(null));
             Assert.Equal(ColorHelper.GetHtmlColor(""), Ui.Html(SvgHelper.SvgToImage(SvgHelper.CreateCycle(null), 32, 32), 16, 16));
@@ -59,6 +70,10 @@ namespace XdCxRhDW.Tests
             var image = SvgHelper.SvgToImage(SvgHelper.LoadFromFile(path), 20, 20);
             Assert.Equal("#00FF00", Ui.Html(image, 10, 4));
             Assert.Equal(0, ((System.Drawing.Bitmap)image).GetPixel(10, 15).A);
+
+            // 没有 viewBox 的文件按它的宽高缩放
+            File.WriteAllText(path, "<svg xmlns='http://www.w3.org/2000/svg' width='10' height='10'><rect width='10' height='5' fill='#00FF00'/></svg>");
+            Assert.Equal("#00FF00", Ui.Html(SvgHelper.SvgToImage(SvgHelper.LoadFromFile(path), 20, 20), 15, 8));
         }
 
         [Fact]

@@ -92,8 +92,9 @@ namespace DxHelper
         {
             if (colorKey == null)
                 colorKey = "";
-            if (cache.ContainsKey(colorKey))
-                return cache[colorKey];
+            string cacheKey = string.Join("|", colorKey, opacity, viewBoxWidth, viewBoxHeight, radius, offsetX);
+            if (cache.ContainsKey(cacheKey))
+                return cache[cacheKey];
             var svgImage = new SvgImage();
 
             var svgRoot = SvgRoot.Create(new SvgElementProperties(), null, null, null, null,
@@ -107,7 +108,7 @@ namespace DxHelper
                 colorStr = ColorHelper.GetHtmlColor(colorKey);
 
             var eleProp = new SvgElementProperties() { Fill = colorStr,Opacity=opacity };
-            var circle = SvgCircle.Create(eleProp, viewBoxWidth / 2 + offsetX, viewBoxHeight / 2, radius);
+            var circle = SvgCircle.Create(eleProp, viewBoxWidth / 2.0 + offsetX, viewBoxHeight / 2.0, radius);
             svgRoot.Elements.Add(circle);
 
             var ms = new MemoryStream();
@@ -115,7 +116,7 @@ namespace DxHelper
 
             svgImage = ms.ToArray();
 
-            cache.Add(colorKey, svgImage);
+            cache.Add(cacheKey, svgImage);
 
             ms.Dispose();
 
@@ -126,7 +127,7 @@ namespace DxHelper
         {
             if (string.IsNullOrWhiteSpace(colorStr))
                 colorStr = "#D11C1C";
-            var svg = string.Format("<svg xmlns=\"http://www.w3.org/2000/svg\" viewBox='0 0 32 32'>\r\n" +
+            var svg = string.Format(System.Globalization.CultureInfo.InvariantCulture, "<svg xmlns=\"http://www.w3.org/2000/svg\" viewBox='0 0 32 32'>\r\n" +
                 "<g>\r\n<path opacity=\"{0}\" fill=\"{1}\" d=\"M18.8,16l6.9-6.9c0.4-0.4,0.4-1,0-1.4l-1.4-1.4c-0.4-0.4-1-0.4-1.4,0L16,13.2L9.1,6.3c-0.4-0.4-1-0.4-1.4,0\r\n" +
                 "L6.3,7.7c-0.4,0.4-0.4,1,0,1.4l6.9,6.9l-6.9,6.9c-0.4,0.4-0.4,1,0,1.4l1.4,1.4c0.4,0.4,1,0.4,1.4,0l6.9-6.9l6.9,6.9\r\n" +
                 "c0.4,0.4,1,0.4,1.4,0l1.4-1.4c0.4-0.4,0.4-1,0-1.4L18.8,16z\"/>\r\n</g>\r\n</svg>",
