@@ -49,7 +49,10 @@ namespace DevExpress.Utils.Svg
             var svg = global::Svg.SvgDocument.Open<global::Svg.SvgDocument>(new MemoryStream(Document()));
             // 按 viewBox 缩放到给定大小; 没有 viewBox 的按它自己的宽高
             if (svg.ViewBox.Width <= 0)
-                svg.ViewBox = new global::Svg.SvgViewBox(0, 0, svg.GetDimensions().Width, svg.GetDimensions().Height);
+            {
+                var natural = svg.GetDimensions();
+                svg.ViewBox = new global::Svg.SvgViewBox(0, 0, natural.Width, natural.Height);
+            }
             svg.Width = size.Width;
             svg.Height = size.Height;
             var image = new Bitmap(size.Width, size.Height);

@@ -263,7 +263,8 @@ public static class GridControlEx
             }
 
             DevExpress.XtraGrid.Views.Grid.GridView view = grid.MainView as DevExpress.XtraGrid.Views.Grid.GridView;
-            data.ForEach(row => (grid.DataSource as List<T>).Remove(row));//等待期间选择可能已变, 删除确认的行
+            List<T> ds = grid.DataSource as List<T>;
+            data.ForEach(row => ds.Remove(row));//等待期间选择可能已变, 删除确认的行
             view.RefreshData();
         });
         return grid;
