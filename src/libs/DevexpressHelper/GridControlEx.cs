@@ -15,7 +15,6 @@ using System.IO;
 using DevExpress.Utils;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.Utils.Menu;
-using DevExpress.Utils.Svg;
 using DxHelper;
 using XdCxRhDw.Framework;
 
@@ -194,7 +193,7 @@ public static class GridControlEx
     public static DevExpress.XtraGrid.GridControl UseEdit<T>(this DevExpress.XtraGrid.GridControl grid, Func<T, T> callback, string menuCaption = "编辑")
     {
 
-        AddRowMenu<T>(grid, menuCaption, SvgHelper.CreateEdit("#1177D7", 24, 24), new Action<T>((data) =>
+        AddRowMenu<T>(grid, menuCaption, SvgHelper.CreateEdit("#1177D7", 24, 24), (data) =>
         {
             if (callback != null)
             {
@@ -207,14 +206,14 @@ public static class GridControlEx
                 ds.Insert(idx, newRow);
                 view.RefreshData();
             }
-        }));
+        });
         return grid;
     }
 
     public static DevExpress.XtraGrid.GridControl UseEditAsync<T>(this DevExpress.XtraGrid.GridControl grid, Func<T, Task<T>> callback, string menuCaption = "编辑")
     {
 
-        AddRowMenu<T>(grid, menuCaption, SvgHelper.CreateEdit("#1177D7", 24, 24), new Action<T>(async (data) =>
+        AddRowMenu<T>(grid, menuCaption, SvgHelper.CreateEdit("#1177D7", 24, 24), async (data) =>
         {
             if (callback != null)
             {
@@ -227,7 +226,7 @@ public static class GridControlEx
                 ds.Insert(idx, newRow);
                 view.RefreshData();
             }
-        }));
+        });
         return grid;
     }
 
@@ -333,7 +332,7 @@ public static class GridControlEx
                 view.ExportToCsv(saveFileDialog.FileName);
             }
         };
-        item.ImageOptions.SvgImage = SvgHelper.CreateExportCsv() as SvgImage;
+        item.ImageOptions.SvgImage = SvgHelper.CreateExportCsv();
         item.Caption = "导出(CSV)";
         tag.BarM.Items.Add(item);
         popupMenu.AddItem(item);
@@ -366,7 +365,7 @@ public static class GridControlEx
                 view.ExportToXlsx(saveFileDialog.FileName);
             }
         };
-        item.ImageOptions.SvgImage = SvgHelper.CreateExportXlsx() as SvgImage;
+        item.ImageOptions.SvgImage = SvgHelper.CreateExportXlsx();
         item.Caption = "导出(Excel)";
         tag.BarM.Items.Add(item);
         popupMenu.AddItem(item);
