@@ -337,7 +337,6 @@ public static class GridControlEx
         tag.BarM.Items.Add(item);
         popupMenu.AddItem(item);
         popupMenu.Manager = tag.BarM;
-        tag.PopupMenu = popupMenu;
 
         return grid;
     }
@@ -370,7 +369,6 @@ public static class GridControlEx
         tag.BarM.Items.Add(item);
         popupMenu.AddItem(item);
         popupMenu.Manager = tag.BarM;
-        tag.PopupMenu = popupMenu;
         return grid;
     }
 
@@ -579,7 +577,6 @@ public static class GridControlEx
         popupMenu.AddItem(item);
 
         popupMenu.Manager = tag.BarM;
-        tag.PopupMenu = popupMenu;
 
         return grid;
     }
@@ -634,7 +631,6 @@ public static class GridControlEx
         popupMenu.AddItem(item);
 
         popupMenu.Manager = tag.BarM;
-        tag.PopupMenu = popupMenu;
 
         return grid;
     }
@@ -691,7 +687,6 @@ public static class GridControlEx
         popupMenu.AddItem(item);
 
         popupMenu.Manager = tag.BarM;
-        tag.PopupMenu = popupMenu;
 
         return grid;
 
@@ -749,7 +744,6 @@ public static class GridControlEx
         popupMenu.AddItem(item);
 
         popupMenu.Manager = tag.BarM;
-        tag.PopupMenu = popupMenu;
 
         return grid;
 
@@ -793,7 +787,6 @@ public static class GridControlEx
         tag.BarM.Items.Add(item);
         popupMenu.AddItem(item);
         popupMenu.Manager = tag.BarM;
-        tag.PopupMenu = popupMenu;
 
 
         return grid;
@@ -838,7 +831,6 @@ public static class GridControlEx
         popupMenu.AddItem(item);
 
         popupMenu.Manager = tag.BarM;
-        tag.PopupMenu = popupMenu;
 
 
         return grid;
