@@ -852,9 +852,9 @@ public static class GridControlEx
         }
 
         GridView view = sender as GridView;
-        GridControl dgv = view.GridControl;
-        Point p = dgv.PointToScreen(e.Point);
-        GridTag tag = dgv.Tag as GridTag;
+        GridControl grid = view.GridControl;
+        Point p = grid.PointToScreen(e.Point);
+        GridTag tag = grid.Tag as GridTag;
 
         if (tag?.PopupMenu != null)
         {
