@@ -31,14 +31,12 @@ namespace DxHelper
 
         public static Image SvgToImage(SvgImage svg, int width, int height)
         {
-            var img = svg.Render(new Size(width, height), null, DefaultBoolean.False, DefaultBoolean.False);
-            return img;
+            return svg.Render(new Size(width, height), null, DefaultBoolean.False, DefaultBoolean.False);
         }
 
         public static SvgImage LoadFromFile(string svgFile)
         {
-            var svg = SvgLoader.LoadFromFile(svgFile);
-            return svg;
+            return SvgLoader.LoadFromFile(svgFile);
         }
 
         public static SvgImage CreateAdd(string color = "#039C23", int width = 24, int height = 24)
